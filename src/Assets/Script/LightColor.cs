@@ -1,0 +1,10 @@
+public enum LightColor {  
+    Black,  
+    Red,  
+    Green,  
+    Yellow,  
+    Blue,  
+    Majenta,  
+    Cyan,  
+    White 
+}
