@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 public class Utils
@@ -7,7 +8,7 @@ public class Utils
     /// <summary>
     /// More quick access
     /// </summary>
-    public static Hashtable lightColorsColors;
+    public static Dictionary<LightColor, Color> lightColorsColors;
     public static Hashtable colorsComplements;
 
     protected static GameManager gameManager;
@@ -22,7 +23,7 @@ public class Utils
     public static void Init(GameManager oGameManager) {
 
         // Init
-        lightColorsColors = new Hashtable();
+        lightColorsColors = new Dictionary<LightColor, Color>();
         lightColorsColors.Add(LightColor.Black, new Color(0.0f,0.0f,0.0f));
         lightColorsColors.Add(LightColor.Red, new Color(1.0f,0.0f,0.0f));
         lightColorsColors.Add(LightColor.Green, new Color(0.0f,1.0f,0.0f));
