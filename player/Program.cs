@@ -27,7 +27,7 @@ public static class Player {
 	public static string Command(string line) {
 		string[] words = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		float seconds = 0f;
-		bool press = false;
+		bool down = false, press = false;
 		KeyCode key = KeyCode.Mouse0;
 		try {
 			switch (words[0]) {
@@ -37,8 +37,7 @@ public static class Player {
 				case "press":
 				case "hold":
 					key = (KeyCode) Enum.Parse(typeof(KeyCode), words[1]);
-					Input.held.Add(key);
-					Input.pressed.Add(key);
+					down = true;
 					press = words[0] == "press";
 					break;
 				case "release":
@@ -48,17 +47,13 @@ public static class Player {
 					Input.axes["Mouse ScrollWheel"] = Number(words[1]);
 					break;
 				case "turn":
+					float right = Number(words[1]), up = Number(words[2]);
+					Input.axes["Mouse X"] = right;
+					Input.axes["Mouse Y"] = up;
+					break;
 				case "click":
-					float x = Number(words[1]), y = Number(words[2]);
-					if (words[0] == "turn") {
-						Input.axes["Mouse X"] = x;
-						Input.axes["Mouse Y"] = y;
-						break;
-					}
-					Input.mousePosition = new Vector3(x, Screen.height - y, 0f);
-					Input.held.Add(key);
-					Input.pressed.Add(key);
-					press = true;
+					Input.mousePosition = new Vector3(Number(words[1]), Screen.height - Number(words[2]), 0f);
+					down = press = true;
 					break;
 				default:
 					return "unknown command: " + line + "\n\n";
@@ -66,6 +61,10 @@ public static class Player {
 		}
 		catch (SystemException) {
 			return "unknown command: " + line + "\n\n";
+		}
+		if (down) {
+			Input.held.Add(key);
+			Input.pressed.Add(key);
 		}
 		AudioSource.played.Clear();
 		// A press is one frame down, then one up, so that the screen shows what it did.
