@@ -18,7 +18,7 @@ public class WhiteLightSpirit : MonoBehaviour {
 
         visible = 0.0f;
         shiftWay = false;
-        basecolor = ((Color)Utils.lightColorsColors[LightColor.White]);
+        basecolor = Utils.lightColorsColors[LightColor.White];
         resetShiftTime();
 
         transform.Rotate(new Vector3(0,(Random.value*360),0));
