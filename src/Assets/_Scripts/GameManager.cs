@@ -50,8 +50,8 @@ public class GameManager : MonoBehaviour {
 			Screen.showCursor = true;
 		}
 		if (spawnTimer <= 0) {
-			int rand = System.Enum.GetValues(typeof(LightColor)).Length;
-            int lightColorNum = Mathf.FloorToInt(Random.value * rand);
+			int lightColorCount = System.Enum.GetValues(typeof(LightColor)).Length;
+            int lightColorNum = Mathf.FloorToInt(Random.value * lightColorCount);
 			LightColor lightColor = (LightColor)System.Enum.GetValues(typeof(LightColor)).GetValue(lightColorNum);
 			mobSpawner.SpawnMob(lightColor);
 			spawnTimer = 2 + Random.value * 4;
