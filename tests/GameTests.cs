@@ -1,5 +1,5 @@
-// One test a job, played through the player's scenes and commands. The engine stand-in keeps static
-// state, as Unity does: the tests run one at a time.
+// One test for each part of the game, played through the player's scenes and commands. The engine
+// stand-in keeps static state, as Unity does: the tests run one at a time.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
